@@ -6,7 +6,7 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.IO;
 using System.Web;
-using AccountManager;
+using static ChannelAuthorityBuilder.AccountManager;
 namespace ChannelAuthorityBuilder
 {
     /// <summary>
@@ -24,7 +24,7 @@ namespace ChannelAuthorityBuilder
         public const String FILE_SETTINGS = "settings.xml";
         public const String APP_DATA_STORE_PATH = @"\data\";
         public const String FILE_TEMPLATE = "authorityjeet.authoritydb";
-        public static Account Account = null;
+        public static Account? Account = null;
         public const int PageLimit = 25;
         public const int CHANNELCHARTLIMIT = 45;
         public const int KEYWORDCHARTKLIMIT = 30;

@@ -367,7 +367,7 @@ namespace ChannelAuthorityBuilder
                     HttpWebResponse response = (HttpWebResponse)(
                         (HttpWebRequest)WebRequest.Create(url)).GetResponse();
 
-                    HtmlDocument doc = new HtmlDocument();
+                    HtmlAgilityPack.HtmlDocument doc = new HtmlAgilityPack.HtmlDocument();
 
                     doc.Load(response.GetResponseStream());
 

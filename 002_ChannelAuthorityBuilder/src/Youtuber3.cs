@@ -1,5 +1,5 @@
 using Newtonsoft.Json;
-using SearchVideoJSON;
+using static ChannelAuthorityBuilder.SearchVideoJSON;
 using System;
 using System.Collections.Generic;
 using System.Linq;

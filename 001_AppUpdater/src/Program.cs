@@ -1,0 +1,1 @@
+namespace AppUpdater { static class Program { static void Main() { } } }

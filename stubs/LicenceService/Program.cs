@@ -1,0 +1,1 @@
+namespace LicenceService { public class Program { public static void Main(string[] args) { } } }

@@ -1,0 +1,1 @@
+namespace VideoService { public class Program { public static void Main(string[] args) { } } }
