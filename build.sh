@@ -3,7 +3,7 @@
 # test under Mono, with a virtual display for the tests that open windows.
 set -euo pipefail
 cd "$(dirname "$0")"
-for p in tests/Tests.csproj; do
+for p in tests/Tests.csproj examples/PublicLicExample/PublicLicExample.csproj; do
   dotnet build -nologo -v q "$p"
 done
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)

@@ -2,7 +2,7 @@ namespace AppUpdater
 {
     public class Globals
     {
-        public const string COMPANY_NAME = "valtevia";
+        public const string COMPANY_NAME = "Valtevia";
         public const string APP_NAME = "valtevia_updater";
         /// <summary>
         /// Plain text file read and written by GetProgramVersions and SaveProgramVersions.

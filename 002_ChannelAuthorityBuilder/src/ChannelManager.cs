@@ -22,9 +22,9 @@ namespace ChannelAuthorityBuilder
         /// </summary>
         public static string GetChannelIdFromUserName(string name)
         {
-            var client = new RestClient("https://www.googleapis.com/youtube/v3/channels");
+            var client = new RestClient(Globals.YT_BASE_URL + "channels");
             var request = new RestRequest();
-            request.AddParameter("key", "YOUR_GOOGLE_API_KEY");
+            request.AddParameter("key", Globals.APIKEY_YOUTUBE);
             request.AddParameter("part", "id");
             request.AddParameter("forUsername", name);
             request.Method = Method.GET;
@@ -162,12 +162,12 @@ namespace ChannelAuthorityBuilder
         public static List<Channel> GetChannel(string channelID)
         {
             var channels = new List<Channel>();
-            var client = new RestClient("https://www.googleapis.com/youtube/v3/channels");
+            var client = new RestClient(Globals.YT_BASE_URL + "channels");
             var request = new RestRequest();
             // Several ids can go in one call, for example "a,b,c", which is how
             // InsertorUpdateChannel batches them.
             request.AddParameter("id", channelID);
-            request.AddParameter("key", "YOUR_GOOGLE_API_KEY");
+            request.AddParameter("key", Globals.APIKEY_YOUTUBE);
             request.AddParameter("part", "snippet,statistics");
             request.AddParameter("maxResults", 50);
             request.Method = Method.GET;
@@ -402,9 +402,8 @@ namespace ChannelAuthorityBuilder
                     }
 
                 }
-                // Passes the first snapshot matched in read order, which is not necessarily the
-                // newest. With no snapshots it passes a default Rank.
-                var algo = new AuthorityAlgorithmManager(connectionstring, stochannel.ID, rank.FirstOrDefault());
+                // Passes the newest snapshot. With no snapshots it passes a default Rank.
+                var algo = new AuthorityAlgorithmManager(connectionstring, stochannel.ID, rank.OrderByDescending(x => x.Date).FirstOrDefault());
                 stochannel.Authority = algo.GetChannelAuthority();
                 newchannels.Add(stochannel);
             }
@@ -681,8 +680,8 @@ namespace ChannelAuthorityBuilder
             {
                 {"chId",ChannelId }
             });
-            // Tags go before latestvideo rows because their IDs are found through latestvideo.
-            query = "DELETE FROM latestvideotags  WHERE ID IN (SELECT ID FROM latestvideotags WHERE ID IN ( SELECT ID FROM latestvideo where channelid = @chId));";
+            // Tags go before latestvideo rows because their videos are found through latestvideo.
+            query = "DELETE FROM latestvideotags  WHERE ID IN (SELECT ID FROM latestvideotags WHERE videoId IN ( SELECT ID FROM latestvideo where channelid = @chId));";
             DBManager.ExecuteNonQuery(connectionstring, query, new Dictionary<string, object>()
             {
                 {"chId",ChannelId }

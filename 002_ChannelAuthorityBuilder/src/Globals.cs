@@ -49,8 +49,9 @@ namespace ChannelAuthorityBuilder
         public static RelatedChannelLoading RelatedChannelLoading = null;
 
 
-        public const string APIKEY_YOUTUBE = "YOUR_YOUTUBE_API_KEY";
-        public const string YT_BASE_URL = "https://www.googleapis.com/youtube/v3/";
+        public static string APIKEY_YOUTUBE = System.Configuration.ConfigurationManager.AppSettings["APIKEY_YOUTUBE"] ?? "YOUR_YOUTUBE_API_KEY";
+        public static string YT_BASE_URL = System.Configuration.ConfigurationManager.AppSettings["YT_BASE_URL"] ?? "https://www.googleapis.com/youtube/v3/";
+        public static string YT_SITE_URL = System.Configuration.ConfigurationManager.AppSettings["YT_SITE_URL"] ?? "https://www.youtube.com/";
 
         public static double CalculateChange(double previous, double current)
         {

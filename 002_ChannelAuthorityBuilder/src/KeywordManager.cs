@@ -353,7 +353,7 @@ namespace ChannelAuthorityBuilder
         public static int GetRank(string videoID, string keyword)
         {
             string link = string.Format(
-                   "https://www.youtube.com/results?filters=video&lclk=video&search_query={0}",
+                   Globals.YT_SITE_URL + "results?filters=video&lclk=video&search_query={0}",
                        keyword);
 
             int counter = 0;
@@ -370,6 +370,7 @@ namespace ChannelAuthorityBuilder
                     HtmlAgilityPack.HtmlDocument doc = new HtmlAgilityPack.HtmlDocument();
 
                     doc.Load(response.GetResponseStream());
+                    response.Close();
 
                     var divNodes = doc.DocumentNode.Descendants().
                         Where(d =>

@@ -21,11 +21,11 @@ namespace ChannelAuthorityBuilder
         {
             List<Video> listResult = new List<Video>();
 
-            var client = new RestClient("https://www.googleapis.com/youtube/v3/search");
+            var client = new RestClient(Globals.YT_BASE_URL + "search");
             var request = new RestRequest();
             
             request.AddParameter("channelId", channel.URL);
-            request.AddParameter("key", "YOUR_YOUTUBE_API_KEY");
+            request.AddParameter("key", Globals.APIKEY_YOUTUBE);
             request.AddParameter("part", "snippet");
             request.AddParameter("order", "date");
             // One search page carries at most 50 results, so larger counts are split across pages.

@@ -113,11 +113,11 @@ namespace ChannelAuthorityBuilder
                 }
                 else if (url.ToUpper().Trim().StartsWith("UC"))
                 {
-                    finalURL = "https://www.youtube.com/channel/" + url;
+                    finalURL = Globals.YT_SITE_URL + "channel/" + url;
                 }
                 else
                 {
-                    finalURL = "https://www.youtube.com/user/" + url;
+                    finalURL = Globals.YT_SITE_URL + "user/" + url;
                 }
                 HttpWebRequest req = (HttpWebRequest)HttpWebRequest.Create(finalURL);
                 req.CookieContainer = new CookieContainer();
@@ -127,6 +127,7 @@ namespace ChannelAuthorityBuilder
                 HttpWebResponse response = (HttpWebResponse)req.GetResponse();
                 HtmlAgilityPack.HtmlDocument doc = new HtmlAgilityPack.HtmlDocument();
                 doc.Load(response.GetResponseStream(), Encoding.UTF8);
+                response.Close();
                 // The class test is a substring match, so it also catches divs with extra or
                 // longer class names.
                 var branded = doc.DocumentNode.Descendants("div").Where(d =>

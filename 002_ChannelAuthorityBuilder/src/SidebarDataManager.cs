@@ -80,10 +80,11 @@ namespace ChannelAuthorityBuilder
             List<SideVideo> sidevideos = new List<SideVideo>();
             // The request goes to the watch page of the sidebar video, not the tracked one,
             // because the tracked video is searched for in that page's list.
-            var _request = (HttpWebRequest)WebRequest.Create(string.Format("https://www.youtube.com/watch?v={0}", sidebar.SidebarVideoURL));
+            var _request = (HttpWebRequest)WebRequest.Create(string.Format(Globals.YT_SITE_URL + "watch?v={0}", sidebar.SidebarVideoURL));
             var _httpWebResponse = (HttpWebResponse)_request.GetResponse();
             HtmlDocument htmlDocument = new HtmlDocument();
             htmlDocument.Load(_httpWebResponse.GetResponseStream(), Encoding.UTF8);
+            _httpWebResponse.Close();
             // Only list items whose class contains related-list-item count, so the position is the
             // order of those items in the page.
             foreach (HtmlNode node in htmlDocument.DocumentNode.Descendants("li").Where(d => d.Attributes.Contains("class") && d.Attributes["class"].Value.Contains("related-list-item")))
@@ -235,8 +236,8 @@ namespace ChannelAuthorityBuilder
                 rows = DBManager.ExecuteNonQuery(connectionstring, query, new Dictionary<string, object>()
                 {
                     {"rank",sidebar.Rank },
-                    {"sidebarid",sidebar.ID },
-                    {"datenow",DateTime.Now }
+                    {"datenow",DateTime.Now },
+                    {"sidebarid",sidebar.ID }
                 });
             }
             return rows > 0;
@@ -514,14 +515,12 @@ namespace ChannelAuthorityBuilder
                 csv.WriteField("Rank");
                 csv.WriteField("Change");
                 csv.NextRecord();
-                // The data columns are written in a different order than the header names above
-                // them.
                 foreach (var sidebar in sidebars)
                 {
-                    csv.WriteField(sidebar.SidebarVideoTitle);
-                    csv.WriteField("http://www.youtube.com/watch?v=" + sidebar.SidebarVideoURL);
                     csv.WriteField(sidebar.VideoTitle);
                     csv.WriteField(sidebar.VideoURL);
+                    csv.WriteField(sidebar.SidebarVideoTitle);
+                    csv.WriteField("http://www.youtube.com/watch?v=" + sidebar.SidebarVideoURL);
                     csv.WriteField(sidebar.Rank);
                     csv.WriteField(sidebar.Change);
                     csv.NextRecord();

@@ -513,7 +513,7 @@ namespace ChannelAuthorityBuilder
                     double dislikemaxlimit = dislikediff + (dislikediff * 10 / 100);
                     double dislikeminlimit = dislikediff - (dislikediff * 10 / 100);
 
-                    double commentdiff = Globals.CalculateDiffAverage(likestats.Select(x => x.Date).ToList(), stats.Select(x => x.Comments).ToList());
+                    double commentdiff = Globals.CalculateDiffAverage(likestats.Select(x => x.Date).ToList(), stats.Skip(1).Select(x => x.Comments).ToList());
                     double commentmaxlimit = commentdiff + (commentdiff * 10 / 100);
                     double commentminlimit = commentdiff - (commentdiff * 10 / 100);
 
@@ -556,11 +556,11 @@ namespace ChannelAuthorityBuilder
 
             List<VideoData> data = new List<VideoData>();
 
-            var client = new RestClient("https://www.googleapis.com/youtube/v3/videos");
+            var client = new RestClient(Globals.YT_BASE_URL + "videos");
             var request = new RestRequest();
 
             request.AddParameter("id", videoID);
-            request.AddParameter("key", "YOUR_YOUTUBE_API_KEY");
+            request.AddParameter("key", Globals.APIKEY_YOUTUBE);
             request.AddParameter("part", "snippet,statistics");
             // One ID is sent per request, so at most one item is expected back.
             request.AddParameter("maxResults", 1);

@@ -31,10 +31,10 @@ namespace ChannelAuthorityBuilder
             // equals a video's URL exactly.
             string ids = string.Join(",", videos.Select(x => x.URL).Distinct().ToArray());
 
-            RestSharp.RestClient client = new RestSharp.RestClient("https://www.googleapis.com/youtube/v3/videos");
+            RestSharp.RestClient client = new RestSharp.RestClient(Globals.YT_BASE_URL + "videos");
             RestSharp.RestRequest request = new RestSharp.RestRequest();
             request.AddParameter("id", ids);
-            request.AddParameter("key", "YOUR_YOUTUBE_API_KEY");
+            request.AddParameter("key", Globals.APIKEY_YOUTUBE);
             request.AddParameter("part", "snippet");
 
             request.Method = RestSharp.Method.GET;

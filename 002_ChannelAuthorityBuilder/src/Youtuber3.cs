@@ -116,10 +116,10 @@ namespace ChannelAuthorityBuilder
         private List<Video> GetVideosForKeyword(string resource, Dictionary<string, string> parameters, int qty)
         {
             List<Video> videos = new List<Video>();
-            RestSharp.RestClient client = new RestSharp.RestClient("https://www.googleapis.com/youtube/v3/" + resource);
+            RestSharp.RestClient client = new RestSharp.RestClient(Globals.YT_BASE_URL + resource);
             RestSharp.RestRequest request = new RestSharp.RestRequest();
 
-            request.AddParameter("key", "YOUR_YOUTUBE_API_KEY");
+            request.AddParameter("key", Globals.APIKEY_YOUTUBE);
             request.AddParameter("part", "snippet");
             request.AddParameter("maxResults", qty);
             request.AddParameter("type", "videos");
@@ -175,10 +175,10 @@ namespace ChannelAuthorityBuilder
             // An empty list still sends a request, with an empty id value.
             string ids = string.Join(",", videos.Select(x => x.VideoID.ToString()).ToArray());
 
-            RestSharp.RestClient client = new RestSharp.RestClient("https://www.googleapis.com/youtube/v3/videos");
+            RestSharp.RestClient client = new RestSharp.RestClient(Globals.YT_BASE_URL + "videos");
             RestSharp.RestRequest request = new RestSharp.RestRequest();
 
-            request.AddParameter("key", "YOUR_YOUTUBE_API_KEY");
+            request.AddParameter("key", Globals.APIKEY_YOUTUBE);
             request.AddParameter("part", "snippet,statistics");
             request.AddParameter("maxResults", videos.Count);
             request.AddParameter("id", ids);
