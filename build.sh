@@ -7,4 +7,8 @@ for p in tests/Tests.csproj examples/PublicLicExample/PublicLicExample.csproj; d
   dotnet build -nologo -v q "$p"
 done
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
-xvfb-run -a -s "-screen 0 1280x1024x24" env MONO_IOMAP=all mono "$runner" tests/bin/Tests.dll -noshadow "$@"
+out=$(mktemp)
+xvfb-run -a -s "-screen 0 1280x1024x24" env MONO_IOMAP=all mono "$runner" tests/bin/Tests.dll -noshadow "$@" | tee "$out"
+# The summary again as one plain line: "N passed, N failed".
+awk '/Total:/ { gsub(",", ""); print $3 - $5 - $7 - $9 " passed, " $5 + $7 " failed" }' "$out"
+rm -f "$out"
