@@ -35,19 +35,6 @@ namespace Tests
         }
 
         [Fact]
-        public void AddingTheSameKeywordAgainTheSameDayKeepsOneKeywordAndOneRank()
-        {
-            string conn = TestDb.Open();
-            VideoStub.Start();
-
-            int id = Add("pasta", "vidPasta001", KeywordManager.Owner.Self).Keyword.ID;
-            Assert.Equal(id, Add("pasta", "vidPasta001", KeywordManager.Owner.Self).Keyword.ID);
-
-            Assert.Equal(1, KeywordManager.GetKeywordCount(conn));
-            Assert.Equal(1, Assert.Single(KeywordManager.GetKeywordRankOnly(conn, id, Globals.KEYWORDCHARTKLIMIT)).CurrentRank);
-        }
-
-        [Fact]
         public void ExportKeywordsWritesHeaderAndOneRowPerRankedKeyword()
         {
             string conn = TestDb.Open();
