@@ -31,7 +31,8 @@ namespace AppUpdater
                 {
                     string saved = Path.Combine(Path.GetTempPath(), Path.GetFileName(check.Info.Download));
                     new WebClient().DownloadFile(check.Info.Download, saved);
-                    Process.GetProcessById(Convert.ToInt32(args["PROCID"])).Kill();
+                    // The program that asked may have ended already; then there is nothing to end.
+                    Process.GetProcesses().FirstOrDefault(p => p.Id == Convert.ToInt32(args["PROCID"]))?.Kill();
                     Process.Start(saved);
                 }
                 else

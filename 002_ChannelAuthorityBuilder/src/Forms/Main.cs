@@ -606,7 +606,12 @@ namespace ChannelAuthorityBuilder
             Globals.Start = new Start();
             if (ShowAndDispose(Globals.Start) == DialogResult.OK)
             {
-                ModifyAccount.EnsureAccount(this);
+                // Without an account the program ends, as it does at the start.
+                if (!ModifyAccount.EnsureAccount(this))
+                {
+                    Close();
+                    return;
+                }
                 ApplyAccount();
                 ReloadLists();
             }
@@ -627,7 +632,11 @@ namespace ChannelAuthorityBuilder
         private void mnuSettings_Click(object sender, EventArgs e)
         {
             Globals.Settings = new Settings();
-            ShowAndDispose(Globals.Settings);
+            if (ShowAndDispose(Globals.Settings) == DialogResult.Abort)
+            {
+                Close();
+                return;
+            }
             ApplyAccount();
             ReloadLists();
         }

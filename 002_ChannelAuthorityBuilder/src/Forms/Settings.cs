@@ -34,13 +34,8 @@ namespace ChannelAuthorityBuilder
                 return;
 
             Utils.FlushData(Globals.WatchDog.ConnectionString);
-            // The account went with the data, so a new one is asked for; without one the program ends.
-            if (!ModifyAccount.EnsureAccount(this))
-            {
-                Application.Exit();
-                return;
-            }
-            this.DialogResult = DialogResult.OK;
+            // The account went with the data, so a new one is asked for; without one Main ends the program.
+            this.DialogResult = ModifyAccount.EnsureAccount(this) ? DialogResult.OK : DialogResult.Abort;
         }
     }
 }
