@@ -65,6 +65,28 @@ namespace Tests
         }
 
         [Fact]
+        public void CheckForUpdatesStartsTheUpdaterFromTheProgramsFolder()
+        {
+            // The installer stand-in, under the updater's name, only prints that it ran.
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Installer.exe"), Path.Combine(dir, "AppUpdater.exe"));
+            string config = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            string workingFolder = Environment.CurrentDirectory;
+            try
+            {
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", dir);
+                // Started from another folder, as from a shortcut.
+                Environment.CurrentDirectory = Path.GetTempPath();
+                new ChannelAuthorityBuilder.Updater(dir).CheckUpdate();
+                Assert.EndsWith("|PROCID=" + System.Diagnostics.Process.GetCurrentProcess().Id, File.ReadAllText(Path.Combine(dir, "Valtevia", "jeetupdate.txt")));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
+                Environment.CurrentDirectory = workingFolder;
+            }
+        }
+
+        [Fact]
         public void APubdateOutsideItsFormatThrowsFormatException()
         {
             Assert.Throws<FormatException>(() => Load("1.1.0", "01/05/2024 10:00", "1.0.0"));

@@ -18,6 +18,7 @@ namespace Tests
         public void GetVideoIdFromURLTakesWhatFollowsV()
         {
             Assert.Equal("abc", Globals.GetVideoIdFromURL("https://www.youtube.com/watch?v=abc"));
+            Assert.Equal("abc", Globals.GetVideoIdFromURL("https://www.youtube.com/watch?v=abc&t=42s"));
             Assert.Equal(string.Empty, Globals.GetVideoIdFromURL("https://www.youtube.com/user/v=abc"));
             Assert.Equal(string.Empty, Globals.GetVideoIdFromURL("https://www.youtube.com/"));
         }

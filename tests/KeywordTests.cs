@@ -1,5 +1,8 @@
+using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using ChannelAuthorityBuilder;
 using Xunit;
 
@@ -32,6 +35,42 @@ namespace Tests
             Assert.Equal("vidVegan010", row.Keyword.VideoURL);
             Assert.Equal(KeywordManager.Owner.Competition, row.Keyword.Owner);
             Assert.Equal(5, row.Rank);
+        }
+
+        [Fact]
+        public void RefreshTellsTheWindowOnceTheNewRanksAreStored()
+        {
+            string conn = TestDb.Open();
+            VideoStub.Start();
+            // Yesterday's ranks of three keywords; the two videos not found take all six pages.
+            string[,] keywords = { { "pasta", "vidVegan010" }, { "bread", "noSuchVideo" }, { "curry", "noSuchVideo" } };
+            for (int i = 0; i < 3; i++)
+            {
+                DBManager.ExecuteNonQuery(conn, "INSERT INTO keyword(keyword,owner,videotitle,videourl) VALUES(@k,@o,@t,@u)",
+                    new Dictionary<string, object>() { { "k", keywords[i, 0] }, { "o", "Competition" }, { "t", keywords[i, 1] }, { "u", keywords[i, 1] } });
+                DBManager.ExecuteNonQuery(conn, "INSERT INTO keywordrank(keywordid,rankdate,rank) VALUES(@i,@d,@r)",
+                    new Dictionary<string, object>() { { "i", i + 1 }, { "d", DateTime.Now.AddDays(-1) }, { "r", 0 } });
+            }
+            Globals.Account = new AccountManager.Account() { Name = "Mine", IntervalMinutes = 30 };
+            try
+            {
+                using (Globals.Main = new Main())
+                {
+                    IntPtr handle = Globals.Main.Handle;
+                    Tasker.RunAll(new List<Tasker.Runer>() { Tasker.Runer.Keyword });
+                    // The window's refresh timer is turned back on when the refresh completes.
+                    DateTime end = DateTime.Now.AddSeconds(60);
+                    while (!Globals.Main.TimerEnabled && DateTime.Now < end)
+                        Application.DoEvents();
+
+                    Assert.Equal(6, Convert.ToInt32(DBManager.ExecuteScalar(conn, "SELECT COUNT(ID) FROM keywordrank")));
+                    Assert.Equal(5, KeywordManager.GetKeywordRank(conn, "id", "desc", 1, Globals.PageLimit).Single(x => x.Keyword.Name == "pasta").Rank);
+                }
+            }
+            finally
+            {
+                Globals.Main = null;
+            }
         }
 
         [Fact]

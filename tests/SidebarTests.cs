@@ -17,7 +17,7 @@ namespace Tests
             string conn = TestDb.Open();
             using (var form = new AddSidebar())
             {
-                // vidPasta001's related list is vidPasta002, vidPasta003, vidVegan011.
+                // vidPasta001's related list is vidPasta002, vidPasta003, vidVegan011 and a playlist.
                 Assert.True(form.AddSidebarVideos("https://www.youtube.com/watch?v=vidPasta003", "https://www.youtube.com/watch?v=vidPasta001"));
                 Assert.True(form.AddSidebarVideos("https://www.youtube.com/watch?v=vidBread004", "https://www.youtube.com/watch?v=vidPasta001"));
             }

@@ -93,6 +93,14 @@ namespace Tests
                 Sql(cs, "INSERT INTO vidstats(videoid,[datetime],views,likes,dislikes,comments) VALUES(@v,@d,@a,@b,@c,@e)",
                     new Dictionary<string, object>() { { "v", video.ID }, { "d", DateTime.Today.AddDays(-day) }, { "a", total }, { "b", total }, { "c", total }, { "e", total } });
             }
+            // Ten a day, checked at a later time of day each day back.
+            var slow = VideoManager.AddVideo(cs, new VideoManager.Video() { Title = "Slow", URL = "slow01", PublishAt = DateTime.Now.AddDays(-30) });
+            for (int day = 3; day >= 0; day--)
+            {
+                long total = 1000 + (3 - day) * 10;
+                Sql(cs, "INSERT INTO vidstats(videoid,[datetime],views,likes,dislikes,comments) VALUES(@v,@d,@a,@b,@c,@e)",
+                    new Dictionary<string, object>() { { "v", slow.ID }, { "d", DateTime.Today.AddDays(-day).AddHours(day * 3) }, { "a", total }, { "b", total }, { "c", total }, { "e", total } });
+            }
 
             Assert.Empty(VideoManager.GetVideosActivity(cs));
         }

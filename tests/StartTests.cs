@@ -31,7 +31,7 @@ namespace Tests
                 Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", dir);
                 Globals.CreateAppDataPath();
                 File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "bin", Globals.FILE_SETTINGS), Globals.GetSettingsFile());
-                var files = Enumerable.Range(0, 6).Select(i => Path.Combine(dir, "file" + i + ".authoritydb")).ToList();
+                var files = Enumerable.Range(0, 6).Select(i => Path.Combine(dir, "file&" + i + ".authoritydb")).ToList();
                 foreach (var file in files)
                 {
                     File.WriteAllText(file, "");

@@ -151,7 +151,7 @@ namespace ChannelAuthorityBuilder
             {
                 points = 1;
             }
-            else if (averageViewsPerVideo > 100 && totalVideos > 2)
+            else if (averageViewsPerVideo > 100 && totalVideos > 2 && totalVideos <= 10)
             {
                 points = 0;
             }
@@ -288,6 +288,10 @@ namespace ChannelAuthorityBuilder
             else if (totalSubscribers > 100)
             {
                 points = -10;
+            }
+            else
+            {
+                points = -15;
             }
 
 

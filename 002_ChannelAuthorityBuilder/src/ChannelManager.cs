@@ -3,6 +3,7 @@ using Newtonsoft.Json;
 using RestSharp;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -191,7 +192,7 @@ namespace ChannelAuthorityBuilder
                         var t = DateTime.MinValue;
                         // The API timestamp is taken as UTC and then shown in local time. An
                         // unparsable value leaves PublishAt at MinValue.
-                        if (DateTime.TryParse(i.snippet.publishedAt, out t))
+                        if (DateTime.TryParse(i.snippet.publishedAt, CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal | DateTimeStyles.AssumeUniversal, out t))
                         {
                             t = DateTime.SpecifyKind(t, DateTimeKind.Utc);
                             ch.PublishAt = t.ToLocalTime();
@@ -256,7 +257,7 @@ namespace ChannelAuthorityBuilder
                     {
                         {"title",stochannel.Title.Trim()},
                         {"url",stochannel.URL.Trim()},
-                        {"publish",stochannel.PublishAt.ToString("yyyy-MM-dd hh:mm:ss tt")}
+                        {"publish",stochannel.PublishAt.ToString("yyyy-MM-dd hh:mm:ss tt", CultureInfo.InvariantCulture)}
                     });
 
                     // The new row's ID is read back by title and url so the stats row below can
@@ -886,7 +887,7 @@ namespace ChannelAuthorityBuilder
             }
             // The window runs from midnight two days ago up to now. With no channel, the ID is 0
             // and the query matches nothing.
-            query = "SELECT * FROM channelstats WHERE channelid IN (" + chan.ID + ") AND `datetime` BETWEEN DATE()-2 AND NOW()";
+            query = "SELECT * FROM channelstats WHERE channelid IN (" + chan.ID + ") AND `datetime` BETWEEN DATE()-2 AND NOW() ORDER BY `datetime`";
             var rank = new Rank();
             var hasTaken = false;
             using (var conn = DBManager.GetConnection(connectionstring))
@@ -895,8 +896,8 @@ namespace ChannelAuthorityBuilder
                 cmd.CommandText = query;
                 using (var od = cmd.ExecuteReader())
                 {
-                    // Each row overwrites rank, so the row read last is kept. There is no ORDER
-                    // BY, so that row follows read order.
+                    // Each row overwrites rank, so the row read last, the newest by the ORDER BY,
+                    // is kept.
                     while (od.Read())
                     {
                         hasTaken = true;

@@ -108,10 +108,9 @@ namespace ChannelAuthorityBuilder
                     long one = voulmes[i];
                     long two = voulmes[i+1];
                     
-                    // Only dates[i] is cut to midnight; dates[i+1] keeps its time of day, and
-                    // hours is counted from that time.
+                    // Both dates are cut to midnight, so hours counts whole days between them.
                     DateTime dateone = dates[i].Date;
-                    DateTime datetwo = dates[i + 1];
+                    DateTime datetwo = dates[i + 1].Date;
 
                     if (one == 0)
                         break;
@@ -125,10 +124,9 @@ namespace ChannelAuthorityBuilder
                         double hours = dateone.Subtract(datetwo).TotalHours;
                         if (diff != 0 && hours != 0)
                         {
-                            // The cast truncates before multiplying, so every stored rate is a
-                            // whole multiple of 24. Example: a drop of 100 over 36 hours gives
-                            // 2.78, which truncates to 2 and is stored as 48.
-                            diff = (long)(diff / hours) * 24;
+                            // The rate is scaled to 24 hours before the cast truncates it.
+                            // Example: a drop of 100 over 48 hours is stored as 50.
+                            diff = (long)(diff / hours * 24);
                             listdiffs.Add(diff);
                         }
                     }
@@ -195,9 +193,8 @@ namespace ChannelAuthorityBuilder
             return Path.GetDirectoryName(Application.ExecutablePath);
         }
         /// <summary>
-        /// Returns everything after the first "v=", so extra query parameters stay:
-        /// "watch?v=abc&amp;t=5" gives "abc&amp;t=5". Addresses with "/user/" or "/channel/", or
-        /// with no "v=", give empty.
+        /// Returns what follows the first "v=" up to the next "&amp;", so "watch?v=abc&amp;t=5"
+        /// gives "abc". Addresses with "/user/" or "/channel/", or with no "v=", give empty.
         /// </summary>
         public static string GetVideoIdFromURL(string fullpath)
         {
@@ -206,7 +203,7 @@ namespace ChannelAuthorityBuilder
             // A string that begins with "v=" splits into one piece and so returns empty.
             var parts = fullpath.Split(new string[] { "v=" }, StringSplitOptions.RemoveEmptyEntries);
             if (parts.Length > 1)
-                return parts[1];
+                return parts[1].Split('&')[0];
             return string.Empty;
         }
     }
@@ -360,7 +357,7 @@ namespace ChannelAuthorityBuilder
                 return string.Empty;
             count--;
             if (str.IsNullOrEmptyOrWhiteSpace() == false)
-                if (str.Length > count)
+                if (str.Length > count + 1)
                 {
 
 

@@ -205,7 +205,7 @@ namespace ChannelAuthorityBuilder
                         Keyword = k,
                         Rank = kranks.FirstOrDefault().CurrentRank,
                         Change = 0,
-                        DateTime = ranks.FirstOrDefault().Date
+                        DateTime = kranks.FirstOrDefault().Date
                     };
 
                     if (kranks.Count() > 1)
@@ -354,7 +354,7 @@ namespace ChannelAuthorityBuilder
         {
             string link = string.Format(
                    Globals.YT_SITE_URL + "results?filters=video&lclk=video&search_query={0}",
-                       keyword);
+                       keyword.URLEncode());
 
             int counter = 0;
 
@@ -384,14 +384,14 @@ namespace ChannelAuthorityBuilder
                             counter++;
 
                             string foundlink = node.Descendants("a").
-                                FirstOrDefault().Attributes["href"].Value;
+                                FirstOrDefault()?.GetAttributeValue("href", null);
 
                             if (!String.IsNullOrEmpty(foundlink))
                             {
                                 // Takes the text after the first "v=" in the link as the video ID.
                                 string id = foundlink.Split(new string[] { "v=" }, StringSplitOptions.RemoveEmptyEntries).ElementAtOrDefault(1);
 
-                                if (videoID.Trim() == id.Trim())
+                                if (id != null && videoID.Trim() == id.Trim())
                                 {
                                     return counter;
                                 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Data.OleDb;
 using System.IO;
 using System.Linq;
@@ -66,9 +67,9 @@ namespace ChannelAuthorityBuilder
                         DateTime publish_at = DateTime.MinValue;
 
                         Video video = new Video();
-                        if (DateTime.TryParse(item.snippet.publishedAt, out publish_at))
+                        if (DateTime.TryParse(item.snippet.publishedAt, CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal | DateTimeStyles.AssumeUniversal, out publish_at))
                         {
-                            // The published time is marked as UTC before conversion, so the stored
+                            // The published time is read as UTC and converted once, so the stored
                             // value is local time. An unparsable time leaves PublishAt at
                             // MinValue, which later keeps the video out of tag collection.
                             publish_at = DateTime.SpecifyKind(publish_at, DateTimeKind.Utc);
@@ -152,7 +153,7 @@ namespace ChannelAuthorityBuilder
                     // The date is written as text in 12-hour form with an AM/PM marker, for
                     // example "2020-03-05 02:07:09 PM". Without tt the afternoon hours would be
                     // indistinguishable from the morning.
-                    dictInsert.Add("date", video.PublishAt.ToString("yyyy-MM-dd hh:mm:ss tt"));
+                    dictInsert.Add("date", video.PublishAt.ToString("yyyy-MM-dd hh:mm:ss tt", CultureInfo.InvariantCulture));
                     dictInsert.Add("views", video.Views);
                     dictInsert.Add("comment", video.Comments);
                     dictInsert.Add("likes", video.Likes);

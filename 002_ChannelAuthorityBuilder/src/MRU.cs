@@ -19,7 +19,7 @@ namespace ChannelAuthorityBuilder
             // With no resolver, loading never fetches external DTDs or entities.
             MRU.XmlResolver = null;
             MRU.Load(SettingsFile);
-            var mrus = MRU.CreateNavigator().SelectSingleNode("/settings/mru").InnerXml;
+            var mrus = MRU.CreateNavigator().SelectSingleNode("/settings/mru").Value;
             //if mru nodes are there, split them into a list
             if (mrus.Length > 0)
             {
@@ -42,7 +42,7 @@ namespace ChannelAuthorityBuilder
                 XmlDocument MRU = new XmlDocument();
                 MRU.XmlResolver = null;
                 MRU.Load(SettingsFile);
-                var mrus = MRU.CreateNavigator().SelectSingleNode("/settings/mru").InnerXml;
+                var mrus = MRU.CreateNavigator().SelectSingleNode("/settings/mru").Value;
                 List<string> mruslist = new List<string>();
                 //if mru nodes are there, just add it to the file
                 if (mrus.Length > 0)
@@ -95,7 +95,7 @@ namespace ChannelAuthorityBuilder
             XmlDocument MRUXmlDocument = new XmlDocument();
             MRUXmlDocument.XmlResolver = null;
             MRUXmlDocument.Load(SettingsFile);
-            var mrus = MRUXmlDocument.CreateNavigator().SelectSingleNode("/settings/mru").InnerXml;
+            var mrus = MRUXmlDocument.CreateNavigator().SelectSingleNode("/settings/mru").Value;
             List<string> mruslist = new List<string>();
             List<string> ListToSave = new List<string>();
             if (mrus.Length > 0)
@@ -121,10 +121,10 @@ namespace ChannelAuthorityBuilder
                 XmlDocument MRUXMLDocument = new XmlDocument();
                 MRUXMLDocument.XmlResolver = null;
                 MRUXMLDocument.Load(SettingsFile);
-                var MRUNode = MRUXMLDocument.CreateNavigator().SelectSingleNode("/settings/mru").InnerXml;
+                var MRUNode = MRUXMLDocument.CreateNavigator().SelectSingleNode("/settings/mru").Value;
                 if (MRUNode.Length > 0)
                 {
-                    if (MRUNode.Contains(MRU))
+                    if (MRUNode.Split(new String[] { "|" }, StringSplitOptions.RemoveEmptyEntries).Contains(MRU))
                         return true;
                     else
                         return false;

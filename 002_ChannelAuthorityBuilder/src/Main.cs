@@ -23,12 +23,13 @@ namespace ChannelAuthorityBuilder
             BackgroundWorker.WorkerReportsProgress = true;
             Action = new Action<string>(word =>
             {
+                var tasks = new List<System.Threading.Tasks.Task>();
                 // With an empty list, no refresh is queued.
                 if (runer.Contains(Runer.Keyword))
                 {
-                    // Each selected refresh is queued as its own thread-pool item, so the kinds
-                    // run concurrently with each other and with this worker thread.
-                    System.Threading.ThreadPool.QueueUserWorkItem(y =>
+                    // Each selected refresh is queued as its own thread-pool task, so the kinds
+                    // run concurrently with each other; this worker waits for them all below.
+                    tasks.Add(System.Threading.Tasks.Task.Run(() =>
                     {
                         // Only ranks dated before now are refreshed; a future date is skipped
                         // until it passes.
@@ -43,14 +44,14 @@ namespace ChannelAuthorityBuilder
                                 keywordrank.DateTime = DateTime.Now;
                                 KeywordManager.InsertKeywordVideoRank(Globals.WatchDog.ConnectionString, keywordrank);
                             });
-                    });
+                    }));
                 }
 
                 #region Updating Video Statistics
 
                 if (runer.Contains(Runer.Video))
                 {
-                    System.Threading.ThreadPool.QueueUserWorkItem(y =>
+                    tasks.Add(System.Threading.Tasks.Task.Run(() =>
                     {
                         var videos = VideoManager.GetVideos(Globals.WatchDog.ConnectionString, "id", "desc", 0, int.MaxValue);
                         // All due video URLs go into one comma-separated string, so their
@@ -62,7 +63,7 @@ namespace ChannelAuthorityBuilder
                             var video = videos.FirstOrDefault(x => x.URL == data.URL);
                             VideoManager.AddVideoStats(Globals.WatchDog.ConnectionString, video, data);
                         }
-                    });
+                    }));
                 }
 
                 #endregion
@@ -71,7 +72,7 @@ namespace ChannelAuthorityBuilder
 
                 if (runer.Contains(Runer.Channel))
                 {
-                    System.Threading.ThreadPool.QueueUserWorkItem(y =>
+                    tasks.Add(System.Threading.Tasks.Task.Run(() =>
                     {
                         var channels = ChannelManager.GetChannels(Globals.WatchDog.ConnectionString, "id", "desc", 0, int.MaxValue);
                         ChannelManager.InsertorUpdateChannel(Globals.WatchDog.ConnectionString,
@@ -83,7 +84,7 @@ namespace ChannelAuthorityBuilder
                             LatestVideoManager.InsertLatestVideoFromApiToDatabase(Globals.WatchDog.ConnectionString,
                channel, 20);
                         }
-                    });
+                    }));
                 }
 
                 #endregion
@@ -92,7 +93,7 @@ namespace ChannelAuthorityBuilder
 
                 if (runer.Contains(Runer.Sidebar))
                 {
-                    System.Threading.ThreadPool.QueueUserWorkItem(y =>
+                    tasks.Add(System.Threading.Tasks.Task.Run(() =>
                     {
                         SidebarDataManager.GetSidebars(Globals.WatchDog.ConnectionString, "id", "desc", 0, int.MaxValue)
                             .Where(x => DateTime.Now.Subtract(x.LastChecked).TotalDays > 0)
@@ -102,10 +103,10 @@ namespace ChannelAuthorityBuilder
                                     Globals.WatchDog.ConnectionString, sidebar, out sidebar.Rank);
                                 SidebarDataManager.InsertSidebarRank(Globals.WatchDog.ConnectionString, sidebar);
                             });
-                    });
+                    }));
                 }
                 #endregion
-
+                System.Threading.Tasks.Task.WaitAll(tasks.ToArray());
             });
             BackgroundWorker.DoWork += StartThread;
             BackgroundWorker.RunWorkerCompleted += ThreadCompleted;

@@ -111,7 +111,7 @@ namespace ChannelAuthorityBuilder
                 {
                     return channels;
                 }
-                else if (url.ToUpper().Trim().StartsWith("UC"))
+                else if (url.Trim().StartsWith("UC"))
                 {
                     finalURL = Globals.YT_SITE_URL + "channel/" + url;
                 }
@@ -138,7 +138,7 @@ namespace ChannelAuthorityBuilder
                     var h2 = b.Descendants("h2").Where(d =>
                                        d.Attributes.Contains("class")
                                        && d.Attributes["class"].Value.Contains("branded-page-module-title"));
-                    string header = h2.FirstOrDefault().InnerText;
+                    string header = h2.FirstOrDefault()?.InnerText ?? "";
                     // Only the "Related channels" and "Popular channels" modules are used. Other
                     // modules on the page are ignored.
                     if (header.Trim() == "Related channels" || header.Trim() == "Popular channels")

@@ -95,6 +95,9 @@ namespace ChannelAuthorityBuilder
                 string title = node.Descendants("a").FirstOrDefault().Descendants("span").Where(d => d.Attributes.Contains("class") && d.Attributes["class"].Value.Contains("title")).FirstOrDefault().InnerText.Trim();
                 // The position is counted before the database work so the first item gets rank 1.
                 index++;
+                // A link without a video id, such as a playlist, keeps its place but is not stored.
+                if (vid == null)
+                    continue;
                 SideVideo side = new SideVideo();
                 side.SidebarID = sidebar.ID;
                 side.DateAdded = DateTime.Now;

@@ -47,7 +47,7 @@ namespace ChannelAuthorityBuilder
         public void CheckUpdate()
         {
             ProcessStartInfo psi = new ProcessStartInfo();
-            psi.FileName = "AppUpdater.exe";
+            psi.FileName = Path.Combine(AppPath, "AppUpdater.exe");
             // Must run before Process.Start so the updater finds the file already written.
             CreateUpdateFile();
             Process.Start(psi);

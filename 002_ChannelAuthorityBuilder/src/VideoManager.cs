@@ -3,6 +3,7 @@ using Newtonsoft.Json;
 using RestSharp;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Data.OleDb;
 
@@ -32,7 +33,7 @@ namespace ChannelAuthorityBuilder
             {
                 {"title",video.Title.Trim()},
                 {"url",video.URL.Trim()},
-                {"date",video.PublishAt.ToString("yyyy-MM-dd hh:mm:ss tt")}
+                {"date",video.PublishAt.ToString("yyyy-MM-dd hh:mm:ss tt", CultureInfo.InvariantCulture)}
             });
 
             if (result > 0)
@@ -583,18 +584,18 @@ namespace ChannelAuthorityBuilder
                     {
                         VideoData record = new VideoData();
                         record.ID = item.id;
-                        record.Views = Convert.ToInt32(item.statistics.viewCount);
-                        record.Likes = Convert.ToInt32(item.statistics.likeCount);
-                        record.DisLikes = Convert.ToInt32(item.statistics.dislikeCount);
+                        record.Views = Convert.ToInt64(item.statistics.viewCount);
+                        record.Likes = Convert.ToInt64(item.statistics.likeCount);
+                        record.DisLikes = Convert.ToInt64(item.statistics.dislikeCount);
                         record.Title = item.snippet.localized.title;
-                        record.CommentCount = Convert.ToInt32(item.statistics.commentCount);
+                        record.CommentCount = Convert.ToInt64(item.statistics.commentCount);
                         // URL is set to the video ID. The export builds the full link from it.
                         record.URL = item.id.ToString();
 
                         DateTime parsedate = DateTime.MinValue;
                         // publishedAt is read as UTC and converted to local time. If it cannot be
                         // parsed, DateTime.MinValue is stored instead.
-                        if (DateTime.TryParse(item.snippet.publishedAt, out parsedate))
+                        if (DateTime.TryParse(item.snippet.publishedAt, CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal | DateTimeStyles.AssumeUniversal, out parsedate))
                         {
                             parsedate = DateTime.SpecifyKind(parsedate, DateTimeKind.Utc);
                             record.PublishAt = parsedate.ToLocalTime();

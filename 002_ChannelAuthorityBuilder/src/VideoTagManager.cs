@@ -234,8 +234,8 @@ namespace ChannelAuthorityBuilder
                 csv.NextRecord();
                 foreach (var data in tags)
                 {
-                    // Text is still HTML-encoded from GetLatestVideoTags.
-                    csv.WriteField(data.Text.ToTitleCase());
+                    // Text comes HTML-encoded from GetLatestVideoTags, so it is decoded for the file.
+                    csv.WriteField(HttpUtility.HtmlDecode(data.Text).ToTitleCase());
                     csv.NextRecord();
                 }
                 csv.Dispose();

@@ -218,8 +218,10 @@ namespace VideoService
                 case "/watch":
                     {
                         var video = d.videos.Find(v => v.id == q["v"]);
-                        return Page((video == null ? new List<string>() : video.related).Select(r => d.videos.Find(v => v.id == r)).Where(v => v != null).Select(v =>
-                            "<li class=\"related-list-item\"><a href=\"/watch?v=" + v.id + "\"><span class=\"title\">" + Html(v.title) + "</span></a></li>"));
+                        // A related id that names no video is listed as a playlist.
+                        return Page((video == null ? new List<string>() : video.related).Select(r => d.videos.Find(v => v.id == r)).Select((v, i) => v == null
+                            ? "<li class=\"related-list-item\"><a href=\"/playlist?list=" + video.related[i] + "\"><span class=\"title\">" + Html(video.related[i]) + "</span></a></li>"
+                            : "<li class=\"related-list-item\"><a href=\"/watch?v=" + v.id + "\"><span class=\"title\">" + Html(v.title) + "</span></a></li>"));
                     }
             }
             string[] seg = path.Trim('/').Split('/');
