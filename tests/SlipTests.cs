@@ -82,24 +82,23 @@ namespace Tests
             Assert.StartsWith("Mine,mine01,Beside,http://www.youtube.com/watch?v=beside01,2,", lines[1]);
         }
 
+        static void AddVideoStats(string cs, int videoId, DateTime date, long total)
+        {
+            Sql(cs, "INSERT INTO vidstats(videoid,[datetime],views,likes,dislikes,comments) VALUES(@v,@d,@a,@b,@c,@e)",
+                new Dictionary<string, object>() { { "v", videoId }, { "d", date }, { "a", total }, { "b", total }, { "c", total }, { "e", total } });
+        }
+
         [Fact]
         public void GetVideosActivityLeavesOutAVideoGrowingAtItsAverage()
         {
             string cs = TestDb.Open();
             var video = VideoManager.AddVideo(cs, new VideoManager.Video() { Title = "Steady", URL = "steady01", PublishAt = DateTime.Now.AddDays(-30) });
-            for (int day = 3; day >= 0; day--)
-            {
-                long total = 1000 + (3 - day) * 240;
-                Sql(cs, "INSERT INTO vidstats(videoid,[datetime],views,likes,dislikes,comments) VALUES(@v,@d,@a,@b,@c,@e)",
-                    new Dictionary<string, object>() { { "v", video.ID }, { "d", DateTime.Today.AddDays(-day) }, { "a", total }, { "b", total }, { "c", total }, { "e", total } });
-            }
-            // Ten a day, checked at a later time of day each day back.
+            // The second grows ten a day, checked at a later time of day each day back.
             var slow = VideoManager.AddVideo(cs, new VideoManager.Video() { Title = "Slow", URL = "slow01", PublishAt = DateTime.Now.AddDays(-30) });
             for (int day = 3; day >= 0; day--)
             {
-                long total = 1000 + (3 - day) * 10;
-                Sql(cs, "INSERT INTO vidstats(videoid,[datetime],views,likes,dislikes,comments) VALUES(@v,@d,@a,@b,@c,@e)",
-                    new Dictionary<string, object>() { { "v", slow.ID }, { "d", DateTime.Today.AddDays(-day).AddHours(day * 3) }, { "a", total }, { "b", total }, { "c", total }, { "e", total } });
+                AddVideoStats(cs, video.ID, DateTime.Today.AddDays(-day), 1000 + (3 - day) * 240);
+                AddVideoStats(cs, slow.ID, DateTime.Today.AddDays(-day).AddHours(day * 3), 1000 + (3 - day) * 10);
             }
 
             Assert.Empty(VideoManager.GetVideosActivity(cs));

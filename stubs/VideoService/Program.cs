@@ -219,9 +219,9 @@ namespace VideoService
                     {
                         var video = d.videos.Find(v => v.id == q["v"]);
                         // A related id that names no video is listed as a playlist.
-                        return Page((video == null ? new List<string>() : video.related).Select(r => d.videos.Find(v => v.id == r)).Select((v, i) => v == null
-                            ? "<li class=\"related-list-item\"><a href=\"/playlist?list=" + video.related[i] + "\"><span class=\"title\">" + Html(video.related[i]) + "</span></a></li>"
-                            : "<li class=\"related-list-item\"><a href=\"/watch?v=" + v.id + "\"><span class=\"title\">" + Html(v.title) + "</span></a></li>"));
+                        return Page((video == null ? new List<string>() : video.related).Select(r => d.videos.Find(v => v.id == r) is Video related
+                            ? "<li class=\"related-list-item\"><a href=\"/watch?v=" + related.id + "\"><span class=\"title\">" + Html(related.title) + "</span></a></li>"
+                            : "<li class=\"related-list-item\"><a href=\"/playlist?list=" + r + "\"><span class=\"title\">" + Html(r) + "</span></a></li>"));
                     }
             }
             string[] seg = path.Trim('/').Split('/');
