@@ -8,9 +8,9 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The five slips of issue 13, each on rows stored through the program's own SQL helpers.
+    /// Checks on rows stored through the program's own SQL helpers.
     /// </summary>
-    public class SlipTests
+    public class StoredRowTests
     {
         static void Sql(string cs, string query, Dictionary<string, object> param)
         {
