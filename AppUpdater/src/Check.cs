@@ -101,23 +101,23 @@ namespace AppUpdater
 
             for (int i = 0; i <= verOnline.Count() - 1; i++)
             {
-                double verOnlineMulCount = Convert.ToInt32(verOnline[i]);
+                int verOnlinePart = Convert.ToInt32(verOnline[i]);
                 // When the installed version has fewer parts, an extra online part above zero
                 // counts as newer, so "1.2.1" beats "1.2"; "1.2.0" does not.
                 if (verMe.Count() >= i + 1)
                 {
-                    int verMeMulCount = Convert.ToInt32(verMe[i]);
+                    int verMePart = Convert.ToInt32(verMe[i]);
 
-                    if (verOnlineMulCount > verMeMulCount)
+                    if (verOnlinePart > verMePart)
                     {
                         return true;
                     }
-                    else if (verOnlineMulCount < verMeMulCount)
+                    else if (verOnlinePart < verMePart)
                     {
                         return false;
                     }
                 }
-                else if (verOnlineMulCount > 0)
+                else if (verOnlinePart > 0)
                 {
                     return true;
                 }

@@ -15,11 +15,11 @@ namespace ChannelAuthorityBuilder
         public static List<String> GetMRUFiles()
         {
             String SettingsFile = Globals.GetSettingsFile();
-            XmlDocument MRU = new XmlDocument();
+            XmlDocument MRUXmlDocument = new XmlDocument();
             // With no resolver, loading never fetches external DTDs or entities.
-            MRU.XmlResolver = null;
-            MRU.Load(SettingsFile);
-            var mrus = MRU.CreateNavigator().SelectSingleNode("/settings/mru").Value;
+            MRUXmlDocument.XmlResolver = null;
+            MRUXmlDocument.Load(SettingsFile);
+            var mrus = MRUXmlDocument.CreateNavigator().SelectSingleNode("/settings/mru").Value;
             //if mru nodes are there, split them into a list
             if (mrus.Length > 0)
             {
@@ -39,10 +39,10 @@ namespace ChannelAuthorityBuilder
             {
                 //get the settings file path
                 String SettingsFile = Globals.GetSettingsFile();
-                XmlDocument MRU = new XmlDocument();
-                MRU.XmlResolver = null;
-                MRU.Load(SettingsFile);
-                var mrus = MRU.CreateNavigator().SelectSingleNode("/settings/mru").Value;
+                XmlDocument MRUXmlDocument = new XmlDocument();
+                MRUXmlDocument.XmlResolver = null;
+                MRUXmlDocument.Load(SettingsFile);
+                var mrus = MRUXmlDocument.CreateNavigator().SelectSingleNode("/settings/mru").Value;
                 List<string> mruslist = new List<string>();
                 //if mru nodes are there, just add it to the file
                 if (mrus.Length > 0)
@@ -70,9 +70,9 @@ namespace ChannelAuthorityBuilder
         public static bool SaveMRUs(List<string> MRUs)
         {
             String SettingsFile = Globals.GetSettingsFile();
-            XmlDocument MRU = new XmlDocument();
-            MRU.XmlResolver = null;
-            MRU.Load(SettingsFile);
+            XmlDocument MRUXmlDocument = new XmlDocument();
+            MRUXmlDocument.XmlResolver = null;
+            MRUXmlDocument.Load(SettingsFile);
             String strMRUs = "";
             foreach (var s in MRUs)
             {
@@ -83,12 +83,12 @@ namespace ChannelAuthorityBuilder
             if(strMRUs.Length > 0)
             strMRUs = strMRUs.Remove(strMRUs.Length - 1);
 
-            MRU.CreateNavigator().SelectSingleNode("/settings/mru").SetValue(strMRUs);
-            MRU.Save(SettingsFile);
+            MRUXmlDocument.CreateNavigator().SelectSingleNode("/settings/mru").SetValue(strMRUs);
+            MRUXmlDocument.Save(SettingsFile);
             return true;
         }
 
-        public static bool RemoveFromMRUs(string MRU)
+        public static bool RemoveFromMRUs(string filename)
         {
             //get the settings file path
             String SettingsFile = Globals.GetSettingsFile();
@@ -104,7 +104,7 @@ namespace ChannelAuthorityBuilder
                 foreach (var s in mruslist)
                 {
                     //if it doesnt have the mru, add it to the new list which we will save again in mru
-                    if (!(s == MRU))
+                    if (!(s == filename))
                     {
                         ListToSave.Add(s);
                     }
@@ -113,9 +113,9 @@ namespace ChannelAuthorityBuilder
             return SaveMRUs(ListToSave);
         }
 
-        public static bool IsFileInMRU(string MRU)
+        public static bool IsFileInMRU(string filename)
         {
-            if (!string.IsNullOrEmpty(MRU))
+            if (!string.IsNullOrEmpty(filename))
             {
                 String SettingsFile = Globals.GetSettingsFile();
                 XmlDocument MRUXMLDocument = new XmlDocument();
@@ -124,7 +124,7 @@ namespace ChannelAuthorityBuilder
                 var MRUNode = MRUXMLDocument.CreateNavigator().SelectSingleNode("/settings/mru").Value;
                 if (MRUNode.Length > 0)
                 {
-                    if (MRUNode.Split(new String[] { "|" }, StringSplitOptions.RemoveEmptyEntries).Contains(MRU))
+                    if (MRUNode.Split(new String[] { "|" }, StringSplitOptions.RemoveEmptyEntries).Contains(filename))
                         return true;
                     else
                         return false;

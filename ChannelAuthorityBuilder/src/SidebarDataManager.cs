@@ -280,8 +280,8 @@ namespace ChannelAuthorityBuilder
             }
             // Rows to skip before the page, e.g. page 3 with limit 20 skips 40 and takes rows 41
             // to 60.
-            int perPage = (page * limit) - limit;
-            sidebarvideos = sidebarvideos.Skip(perPage).Take(limit).ToList();
+            int skip = (page * limit) - limit;
+            sidebarvideos = sidebarvideos.Skip(skip).Take(limit).ToList();
             query = "SELECT * FROM sidebarrank WHERE sidebbar_videoid IN (" + string.Join(",", sidebarvideos.Select(x => x.ID.ToString()).ToArray()) + ");";
             List<Rank> ranks = new List<Rank>();
             using (OleDbConnection connection = DBManager.GetConnection(connectionstring))

@@ -25,11 +25,11 @@ namespace ChannelAuthorityBuilder
                 return video;
             }
 
-            string insertqry = @"INSERT INTO video(title,url,publishAt) VALUES(@title,@url,@date)";
+            string qry = @"INSERT INTO video(title,url,publishAt) VALUES(@title,@url,@date)";
 
             // The publish date is stored as text in 12-hour form with AM/PM. Dropping "tt" would
             // lose the difference between morning and afternoon.
-            int result = DBManager.ExecuteNonQuery(connectionstring, insertqry, new Dictionary<string, object>()
+            int result = DBManager.ExecuteNonQuery(connectionstring, qry, new Dictionary<string, object>()
             {
                 {"title",video.Title.Trim()},
                 {"url",video.URL.Trim()},
@@ -40,9 +40,9 @@ namespace ChannelAuthorityBuilder
             {
                 // The new ID is read back by title and URL, taking the highest match, since the
                 // insert does not return it.
-                insertqry = "SELECT top 1 id from video where title = @title and url  =@url ORDER BY id DESC";
+                qry = "SELECT top 1 id from video where title = @title and url  =@url ORDER BY id DESC";
 
-                object id = DBManager.ExecuteScalar(connectionstring, insertqry, new Dictionary<string, object>()
+                object id = DBManager.ExecuteScalar(connectionstring, qry, new Dictionary<string, object>()
                 {
                     {"title",video.Title.Trim()},
                     {"url",video.URL.Trim()}
@@ -64,9 +64,9 @@ namespace ChannelAuthorityBuilder
         /// </summary>
         public static int IsVideoExist(string connectionstring, Video video)
         {
-            string insertqry = @"SELECT ID FROM video WHERE url = @url";
+            string qry = @"SELECT ID FROM video WHERE url = @url";
 
-            object exist = DBManager.ExecuteScalar(connectionstring, insertqry, new Dictionary<string, object>()
+            object exist = DBManager.ExecuteScalar(connectionstring, qry, new Dictionary<string, object>()
             {
                 {"url",video.URL.Trim()},
             });
@@ -83,18 +83,18 @@ namespace ChannelAuthorityBuilder
         {
             // A video keeps at most one stats row per calendar day. Int([datetime]) drops the time
             // of day and Date() is today, so this counts only today's rows for the video.
-            string insertqry = @"SELECT COUNT(ID) FROM vidstats WHERE videoid =@videoId AND Int([datetime]) = Date()";
+            string qry = @"SELECT COUNT(ID) FROM vidstats WHERE videoid =@videoId AND Int([datetime]) = Date()";
 
-            if (Convert.ToInt32(DBManager.ExecuteScalar(connectionstring, insertqry, new Dictionary<string, object>()
+            if (Convert.ToInt32(DBManager.ExecuteScalar(connectionstring, qry, new Dictionary<string, object>()
                {
                 {"videoId",video.ID}
             })) == 0)
             {
                 // The timestamp comes from the database clock (Now()), not the caller, so the day
                 // test above and this insert use the same clock.
-                insertqry = @"INSERT INTO vidstats(videoid,`datetime`,views,likes,dislikes,comments) VALUES(@videoId,Now(),@views,@likes,@dislikes,@comments)";
+                qry = @"INSERT INTO vidstats(videoid,`datetime`,views,likes,dislikes,comments) VALUES(@videoId,Now(),@views,@likes,@dislikes,@comments)";
 
-                return DBManager.ExecuteNonQuery(connectionstring, insertqry, new Dictionary<string, object>()
+                return DBManager.ExecuteNonQuery(connectionstring, qry, new Dictionary<string, object>()
                 {
                     {"videoId",video.ID},
                     {"views",stats.Views},
@@ -108,9 +108,9 @@ namespace ChannelAuthorityBuilder
                 // On a repeat run the same day, today's row is overwritten in place and its
                 // timestamp moves to now. The day's snapshot therefore always holds the latest
                 // figures fetched that day.
-                insertqry = @"UPDATE vidstats SET views = @views, likes = @likes, dislikes = @dislikes,comments =@comments, `datetime` = Now() WHERE videoid = @videoid AND Int([datetime]) = Date()";
+                qry = @"UPDATE vidstats SET views = @views, likes = @likes, dislikes = @dislikes,comments =@comments, `datetime` = Now() WHERE videoid = @videoid AND Int([datetime]) = Date()";
 
-                return DBManager.ExecuteNonQuery(connectionstring, insertqry, new Dictionary<string, object>()
+                return DBManager.ExecuteNonQuery(connectionstring, qry, new Dictionary<string, object>()
                 {
                     {"views",stats.Views},
                     {"likes",stats.Likes},
@@ -171,13 +171,13 @@ namespace ChannelAuthorityBuilder
                 {
                     while (reader.Read())
                     {
-                        Video ch = new Video();
-                        ch.ID = Convert.ToInt32(reader["ID"]);
-                        ch.Title = reader["title"].ToString();
-                        ch.URL = reader["url"].ToString();
-                        ch.PublishAt = Convert.ToDateTime(reader["publishAt"]);
+                        Video video = new Video();
+                        video.ID = Convert.ToInt32(reader["ID"]);
+                        video.Title = reader["title"].ToString();
+                        video.URL = reader["url"].ToString();
+                        video.PublishAt = Convert.ToDateTime(reader["publishAt"]);
 
-                        vids.Add(ch);
+                        vids.Add(video);
                     }
                 }
             }
@@ -424,13 +424,13 @@ namespace ChannelAuthorityBuilder
                 {
                     while (reader.Read())
                     {
-                        Video ch = new Video();
-                        ch.ID = Convert.ToInt32(reader["ID"]);
-                        ch.Title = reader["title"].ToString();
-                        ch.URL = reader["url"].ToString();
-                        ch.PublishAt = Convert.ToDateTime(reader["publishAt"]);
+                        Video video = new Video();
+                        video.ID = Convert.ToInt32(reader["ID"]);
+                        video.Title = reader["title"].ToString();
+                        video.URL = reader["url"].ToString();
+                        video.PublishAt = Convert.ToDateTime(reader["publishAt"]);
 
-                        vids.Add(ch);
+                        vids.Add(video);
                     }
                 }
             }

@@ -148,9 +148,9 @@ namespace ChannelAuthorityBuilder
             }
 
             // Rows to skip: page 3 with limit 20 skips 40 and takes 20.
-            int rows = (page * limit) - limit;
+            int skip = (page * limit) - limit;
             tagCount = ret.Count;
-            ret = ret.Skip(rows).Take(limit).ToList();
+            ret = ret.Skip(skip).Take(limit).ToList();
             return ret;
         }
 
@@ -225,9 +225,9 @@ namespace ChannelAuthorityBuilder
             // Page 1 with int.MaxValue as limit returns all tags: 1 * MaxValue - MaxValue is 0
             // rows skipped, with no overflow.
             var tags = GetLatestVideoTags(connectionstring, days, 1, int.MaxValue, out tagCount);
-            using (StreamWriter sw1 = new StreamWriter(filepath))
+            using (StreamWriter sw = new StreamWriter(filepath))
             {
-                CsvHelper.CsvWriter csv = new CsvHelper.CsvWriter(sw1);
+                CsvHelper.CsvWriter csv = new CsvHelper.CsvWriter(sw);
                 csv.Configuration.HasHeaderRecord = true;
                 // The header is written as an ordinary first record.
                 csv.WriteField("Trending Tag");
@@ -239,17 +239,17 @@ namespace ChannelAuthorityBuilder
                     csv.NextRecord();
                 }
                 csv.Dispose();
-                sw1.Close();
-                sw1.Dispose();
+                sw.Close();
+                sw.Dispose();
             }
         }
 
         public static void ExportIgnoredTags(string connectionstring, string filepath)
         {
             var ignoredtags = GetIgnoredTags(connectionstring);
-            using (StreamWriter sw1 = new StreamWriter(filepath))
+            using (StreamWriter sw = new StreamWriter(filepath))
             {
-                CsvHelper.CsvWriter csv = new CsvHelper.CsvWriter(sw1);
+                CsvHelper.CsvWriter csv = new CsvHelper.CsvWriter(sw);
                 csv.Configuration.HasHeaderRecord = true;
                 csv.WriteField("Ignored Tag");
                 csv.NextRecord();
@@ -259,8 +259,8 @@ namespace ChannelAuthorityBuilder
                     csv.NextRecord();
                 }
                 csv.Dispose();
-                sw1.Close();
-                sw1.Dispose();
+                sw.Close();
+                sw.Dispose();
             }
         }
     }
