@@ -57,7 +57,7 @@ namespace ChannelAuthorityBuilder
 
                 parameters.Add("accName", accountName);
 
-                int ID = Convert.ToInt32(DBManager.ExecuteNonQuery(connectionstring, SQLString, parameters));
+                DBManager.ExecuteNonQuery(connectionstring, SQLString, parameters);
 
                 // Reads the row back so the returned Account carries the ID the database assigned.
                 return GetAccountSettings(connectionstring);

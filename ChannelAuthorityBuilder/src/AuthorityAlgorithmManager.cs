@@ -120,7 +120,7 @@ namespace ChannelAuthorityBuilder
         private int ChannelAverageView(ChannelManager.Rank rank)
         {
 
-            if (rank.TotalVideos == 0 || rank.TotalVideos == 0)
+            if (rank.TotalVideos == 0)
                 return -15;
 
             int points = 0;
@@ -318,10 +318,7 @@ namespace ChannelAuthorityBuilder
             {
                 if(i != 0)
                 {
-                    LatestVideoManager.Video cur_video = latestvideos[i];
-                    TimeSpan Difference = cur_video.PublishAt.Subtract(latestvideos[i - 1].PublishAt);
-
-                    latestVideoDates.Add(Difference);
+                    latestVideoDates.Add(latestvideos[i].PublishAt.Subtract(latestvideos[i - 1].PublishAt));
                 }
             }
 

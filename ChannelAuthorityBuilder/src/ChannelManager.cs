@@ -33,11 +33,8 @@ namespace ChannelAuthorityBuilder
             {
                 var response = client.Execute(request);
 
-                var by = Encoding.UTF8.GetBytes(response.Content);
-                var ms = new MemoryStream(by);
-                var sr = new StreamReader(ms);
-                var o = new JsonTextReader(sr);
-                var c = new Newtonsoft.Json.JsonSerializer().Deserialize<ChannelIDCheck.RootObject>(o);
+                var c = new Newtonsoft.Json.JsonSerializer().Deserialize<ChannelIDCheck.RootObject>(
+                    new JsonTextReader(new StreamReader(new MemoryStream(Encoding.UTF8.GetBytes(response.Content)))));
 
                 // When the API matches more than one channel, only the first item's id is used.
                 if (c != null && c.items != null && c.items.Count > 0)
@@ -176,11 +173,8 @@ namespace ChannelAuthorityBuilder
             {
                 var response = client.Execute(request);
 
-                var by = Encoding.UTF8.GetBytes(response.Content);
-                var ms = new MemoryStream(by);
-                var sr = new StreamReader(ms);
-                var o = new JsonTextReader(sr);
-                var c = new Newtonsoft.Json.JsonSerializer().Deserialize<ChannelJSON.RootObject>(o);
+                var c = new Newtonsoft.Json.JsonSerializer().Deserialize<ChannelJSON.RootObject>(
+                    new JsonTextReader(new StreamReader(new MemoryStream(Encoding.UTF8.GetBytes(response.Content)))));
 
                 if (c != null && c.items != null && c.items.Count > 0)
                 {
@@ -268,7 +262,7 @@ namespace ChannelAuthorityBuilder
                         { "url",stochannel.URL.Trim() }
                     }));
                 }
-                var l = InsertChannelRank(connectionstring, stochannel);
+                InsertChannelRank(connectionstring, stochannel);
             }
         }
 
@@ -298,7 +292,7 @@ namespace ChannelAuthorityBuilder
             // A second fetch on the same day overwrites that day's snapshot instead of adding a
             // row.
             query = "UPDATE channelstats SET views = @views, subscribers = @subscribers, videos = @video ,comments = @comment WHERE  channelid = @channelId AND Int([datetime]) = Date()";
-            var k = DBManager.ExecuteNonQuery(connectionstring, query, new Dictionary<string, object>(){
+            DBManager.ExecuteNonQuery(connectionstring, query, new Dictionary<string, object>(){
                 { "views",channel.Views},
                 { "subscribers",channel.Subscriber},
                 { "video",channel.TotalVideo },

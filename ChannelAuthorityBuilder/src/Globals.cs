@@ -70,7 +70,7 @@ namespace ChannelAuthorityBuilder
             if(channelpath.Contains("/channel/"))
             {
                // The split keeps empty entries, and the first segment beginning "UC" is taken.
-               var channelparts = (new List<string>(channelpath.Split('/'))).Where(x => x.StartsWith("UC"));
+               var channelparts = channelpath.Split('/').Where(x => x.StartsWith("UC"));
                if (channelparts.Count() > 0)
                    return channelparts.FirstOrDefault();
                else
@@ -272,7 +272,7 @@ namespace ChannelAuthorityBuilder
         public static int ToDefaultIfNULL(this int? value, int defvalue)
         {
             if (!value.HasValue) return defvalue;
-            return Convert.ToInt32(value);
+            return value.Value;
         }
 
         public static string ToTitleCase(this string str)

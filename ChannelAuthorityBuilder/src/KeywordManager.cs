@@ -213,8 +213,7 @@ namespace ChannelAuthorityBuilder
                         // Latest rank minus the previous rank. For example, a move from 7 to 4
                         // gives -3. Because a lower number means a higher place, a negative change
                         // means the video moved up.
-                        int change = kranks[0].CurrentRank - kranks[1].CurrentRank;
-                        krank.Change = change;
+                        krank.Change = kranks[0].CurrentRank - kranks[1].CurrentRank;
                     }
 
                     keywordranks.Add(krank);
@@ -303,7 +302,7 @@ namespace ChannelAuthorityBuilder
             string query = "INSERT INTO keyword(keyword, owner,videotitle,videourl)" +
                 "VALUES(@keyword,@owner,@title,@url)";
 
-            int val = DBManager.ExecuteNonQuery(cnn.ConnectionString, query, new Dictionary<string, object>() {
+            DBManager.ExecuteNonQuery(cnn.ConnectionString, query, new Dictionary<string, object>() {
                     { "keyword", keyword.Name },
                 { "owner", keyword.Owner.ToString() },
                 { "title", keyword.VideoTitle },
@@ -364,8 +363,7 @@ namespace ChannelAuthorityBuilder
                 {
                     string url = link + string.Format("&page={0}", page);
 
-                    HttpWebResponse response = (HttpWebResponse)(
-                        (HttpWebRequest)WebRequest.Create(url)).GetResponse();
+                    HttpWebResponse response = (HttpWebResponse)WebRequest.Create(url).GetResponse();
 
                     HtmlAgilityPack.HtmlDocument doc = new HtmlAgilityPack.HtmlDocument();
 

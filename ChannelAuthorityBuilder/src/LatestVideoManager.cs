@@ -102,7 +102,7 @@ namespace ChannelAuthorityBuilder
                     // requests 50, then 70 requests 50, then 20 requests 20.
                     if (totalvideos > 50 && (result.nextPageToken != null))
                     {
-                        listResult.AddRange(GetLatestVideos(channel, totalvideos - 50, result.nextPageToken.ToString()));
+                        listResult.AddRange(GetLatestVideos(channel, totalvideos - 50, result.nextPageToken));
                     }
                 }
             }
@@ -176,7 +176,7 @@ namespace ChannelAuthorityBuilder
                     // old, go on to tag collection. Refreshed rows never do.
                     if (videodbid > 0 && video.PublishAt != DateTime.MinValue)
                     {
-                        if (DateTime.Now.Subtract((DateTime)video.PublishAt).TotalDays < 30)
+                        if (DateTime.Now.Subtract(video.PublishAt).TotalDays < 30)
                         {
                             // Video is a struct, so this sets the ID only on the copy added to
                             // listVideos.
@@ -269,8 +269,7 @@ namespace ChannelAuthorityBuilder
                         video.URL = dataReader["videoid"].ToString();
                         video.Title = dataReader["videotitle"].ToString();
 
-                        DateTime df = Convert.ToDateTime(dataReader["publishat"]);
-                        video.PublishAt = df;
+                        video.PublishAt = Convert.ToDateTime(dataReader["publishat"]);
 
                         long.TryParse(dataReader["views"].ToString(), out video.Views);
                         long.TryParse(dataReader["likes"].ToString(), out video.Likes);
@@ -334,8 +333,7 @@ namespace ChannelAuthorityBuilder
                         video.URL = dataReader["videoid"].ToString();
                         video.Title = dataReader["videotitle"].ToString();
 
-                        DateTime df = Convert.ToDateTime(dataReader["publishat"]);
-                        video.PublishAt = df;
+                        video.PublishAt = Convert.ToDateTime(dataReader["publishat"]);
 
                         long.TryParse(dataReader["views"].ToString(), out video.Views);
                         long.TryParse(dataReader["likes"].ToString(), out video.Likes);
@@ -434,8 +432,7 @@ namespace ChannelAuthorityBuilder
                         video.URL = dataReader["videoid"].ToString();
                         video.Title = dataReader["videotitle"].ToString();
 
-                        DateTime df = Convert.ToDateTime(dataReader["publishat"]);
-                        video.PublishAt = df;
+                        video.PublishAt = Convert.ToDateTime(dataReader["publishat"]);
 
                         long.TryParse(dataReader["views"].ToString(), out video.Views);
                         long.TryParse(dataReader["likes"].ToString(), out video.Likes);
@@ -501,9 +498,8 @@ namespace ChannelAuthorityBuilder
                 cw.WriteField("Comments");
                 cw.NextRecord();
 
-                foreach (var video in videos)
+                foreach (var lv in videos)
                 {
-                    var lv = video;
                     cw.WriteField(lv.Video.Title);
                     cw.WriteField("http://www.youtube.com/watch?v=" + lv.Video.URL);
                     cw.WriteField(lv.Channel.Title);
@@ -559,9 +555,8 @@ namespace ChannelAuthorityBuilder
                 cw.WriteField("Comments");
                 cw.NextRecord();
 
-                foreach (var video in videos)
+                foreach (var lv in videos)
                 {
-                    var lv = video;
                     cw.WriteField(lv.Video.Title);
                     cw.WriteField("http://www.youtube.com/watch?v=" + lv.Video.URL);
                     cw.WriteField(lv.Channel.Title);

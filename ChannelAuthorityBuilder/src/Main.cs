@@ -82,7 +82,7 @@ namespace ChannelAuthorityBuilder
                         foreach (var channel in channels.Where(x => DateTime.Now.Subtract(x.LatestVideoCheckDate).TotalHours > 2))
                         {
                             LatestVideoManager.InsertLatestVideoFromApiToDatabase(Globals.WatchDog.ConnectionString,
-               channel, 20);
+                                channel, Globals.LATESTVIDEOCOMMONFETCH);
                         }
                     }));
                 }

@@ -28,7 +28,7 @@ namespace ChannelAuthorityBuilder
             _linkString = linkString;
             // Rounds up: 51 items at 25 per page is 2.04, giving 3 pages. A PageLimit of 0 throws
             // DivideByZeroException.
-            _totalpages = (decimal)_totalItems / (decimal)_pageLimit;
+            _totalpages = (decimal)_totalItems / _pageLimit;
             if (_totalpages > (int)_totalpages)
             {
                 _totalpages = (int)_totalpages + 1;

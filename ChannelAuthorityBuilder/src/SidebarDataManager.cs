@@ -318,8 +318,7 @@ namespace ChannelAuthorityBuilder
                         // Change is current minus previous rank, e.g. from 7 to 4 gives -3,
                         // meaning the video moved up. With a single rank row Change and
                         // LastChecked stay at their defaults.
-                        int change = ranking[0].CurrentRank - ranking[1].CurrentRank;
-                        side.Change = change;
+                        side.Change = ranking[0].CurrentRank - ranking[1].CurrentRank;
                         side.LastChecked = ranking.FirstOrDefault().Date;
                     }
                     data.Add(side);
@@ -387,8 +386,7 @@ namespace ChannelAuthorityBuilder
         public static int GetSidebarCount(string connectionstring)
         {
             string query = "SELECT COUNT(ID) FROM sidebar";
-            int rows = Convert.ToInt32(DBManager.ExecuteScalar(connectionstring, query));
-            return rows;
+            return Convert.ToInt32(DBManager.ExecuteScalar(connectionstring, query));
         }
 
         /// <summary>

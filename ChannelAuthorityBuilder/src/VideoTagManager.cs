@@ -64,9 +64,7 @@ namespace ChannelAuthorityBuilder
                         {
                             for (int x = 0; x < curitem.snippet.tags.Count; x++)
                             {
-                                string tagname = curitem.snippet.tags[x].ToString();
-
-                                tagslist.Add(tagname);
+                                tagslist.Add(curitem.snippet.tags[x].ToString());
                             }
 
                             keywords.Add(vid, tagslist);
@@ -187,7 +185,7 @@ namespace ChannelAuthorityBuilder
 
             // An ID of 0 means no matching row; only then is the tag inserted, so repeated calls
             // keep one row per tag.
-            long ID = Convert.ToInt32(DBManager.ExecuteScalar(connectionstring, strCmd, new Dictionary<string, object>
+            int ID = Convert.ToInt32(DBManager.ExecuteScalar(connectionstring, strCmd, new Dictionary<string, object>
             {
                 {
                     "tag",text

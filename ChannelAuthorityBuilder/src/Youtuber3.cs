@@ -173,7 +173,7 @@ namespace ChannelAuthorityBuilder
         private List<Video> GetVideosStats(List<Video> videos)
         {
             // An empty list still sends a request, with an empty id value.
-            string ids = string.Join(",", videos.Select(x => x.VideoID.ToString()).ToArray());
+            string ids = string.Join(",", videos.Select(x => x.VideoID).ToArray());
 
             RestSharp.RestClient client = new RestSharp.RestClient(Globals.YT_BASE_URL + "videos");
             RestSharp.RestRequest request = new RestSharp.RestRequest();

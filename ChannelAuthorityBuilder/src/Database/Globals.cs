@@ -120,7 +120,7 @@ namespace Database
         public static int ToDefaultIfNULL(this int? value, int defvalue)
         {
             if (!value.HasValue) return defvalue;
-            return Convert.ToInt32(value);
+            return value.Value;
         }
 
         public static string ToTitleCase(this string str)
